@@ -1,0 +1,36 @@
+using System;
+using System.Threading.Tasks;
+using TallaTia.Entities;
+using TallaTia.Islemci;
+using TallaTia.Servis;
+using Microsoft.AspNetCore.Authorization;
+using Microsoft.AspNetCore.Mvc;
+
+namespace TallaTia.Controllers
+{
+    [Route("api/[controller]")]
+    [ApiController]
+    [Authorize(AuthenticationSchemes ="Bearer")]
+    public class KullaniciController : CyrirelCepRaporWebApiControllerTemel
+    {
+        public KullaniciController(UnitOfWork u) : base(u)
+        {
+
+        }
+
+        [HttpGet("GetKullaniciLogRaporu")]
+        public async Task<IslemSonucu<KullaniciLogRaporu>> GetKullaniciLogRaporu(DateTime tarih, int userID)
+        {
+            var sonuc = await this.IslemYap(() => _u.KullaniciServis.GetKullaniciLogRaporu(tarih, userID));
+            return sonuc;
+        }
+
+        [HttpPost("UpdateDevice")]
+
+        public async Task<IslemSonucu> UpdateDevice([FromBody] UpdateDevice device)
+        {
+            var sonuc = await IslemYap(() => _u.KullaniciServis.UpdateDevice(device));
+            return sonuc;
+        }
+    }
+}
