@@ -20,7 +20,7 @@ namespace TallaTia.Controllers
         {
 
             var binding = new System.ServiceModel.BasicHttpBinding();
-            var endpoint = new System.ServiceModel.EndpointAddress(new System.Uri("http://www.lisans-servisi.example/WebLisansService.asmx"));
+            var endpoint = new System.ServiceModel.EndpointAddress(new System.Uri(U.Config["LisansServisAdresi"]));
             try
             {
 
@@ -40,7 +40,7 @@ namespace TallaTia.Controllers
         {
             var sifre= "<LISANS_SERVIS_SIFRESI>";
             var binding = new System.ServiceModel.BasicHttpBinding();
-            var endpoint = new System.ServiceModel.EndpointAddress(new System.Uri("http://www.lisans-servisi.example/WebLisansService.asmx"));         
+            var endpoint = new System.ServiceModel.EndpointAddress(new System.Uri(U.Config["LisansServisAdresi"]));         
             try
             {
                 var result = new ServiceReference1.WebLisansServiceSoapClient(binding, endpoint).CepRaporSaveAsync(sifre,yetkili,firmaAdi,imei);

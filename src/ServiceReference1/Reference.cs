@@ -182,4 +182,149 @@ namespace ServiceReference1 {
             this.Body = Body;
         }
     }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.0.3")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://tempuri.org/")]
+    public partial class WebRaporLisansSaveResponseBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
+        public string WebRaporLisansSaveResult;
+        
+        public WebRaporLisansSaveResponseBody() {
+        }
+        
+        public WebRaporLisansSaveResponseBody(string WebRaporLisansSaveResult) {
+            this.WebRaporLisansSaveResult = WebRaporLisansSaveResult;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.0.3")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public partial class CepRaporSaveRequest {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="CepRaporSave", Namespace="http://tempuri.org/", Order=0)]
+        public ServiceReference1.CepRaporSaveRequestBody Body;
+        
+        public CepRaporSaveRequest() {
+        }
+        
+        public CepRaporSaveRequest(ServiceReference1.CepRaporSaveRequestBody Body) {
+            this.Body = Body;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.0.3")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://tempuri.org/")]
+    public partial class CepRaporSaveRequestBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
+        public string Sifre;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=1)]
+        public string Yetkili;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=2)]
+        public string FirmaAdi;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=3)]
+        public string Imei;
+        
+        public CepRaporSaveRequestBody() {
+        }
+        
+        public CepRaporSaveRequestBody(string Sifre, string Yetkili, string FirmaAdi, string Imei) {
+            this.Sifre = Sifre;
+            this.Yetkili = Yetkili;
+            this.FirmaAdi = FirmaAdi;
+            this.Imei = Imei;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.0.3")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public partial class CepRaporSaveResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="CepRaporSaveResponse", Namespace="http://tempuri.org/", Order=0)]
+        public ServiceReference1.CepRaporSaveResponseBody Body;
+        
+        public CepRaporSaveResponse() {
+        }
+        
+        public CepRaporSaveResponse(ServiceReference1.CepRaporSaveResponseBody Body) {
+            this.Body = Body;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.0.3")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://tempuri.org/")]
+    public partial class CepRaporSaveResponseBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
+        public string CepRaporSaveResult;
+        
+        public CepRaporSaveResponseBody() {
+        }
+        
+        public CepRaporSaveResponseBody(string CepRaporSaveResult) {
+            this.CepRaporSaveResult = CepRaporSaveResult;
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.0.3")]
+    [System.ServiceModel.ServiceContractAttribute(ConfigurationName="ServiceReference1.WebLisansServiceSoap")]
+    public interface WebLisansServiceSoap {
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/CepLisansLogin", ReplyAction="*")]
+        System.Threading.Tasks.Task<ServiceReference1.CepLisansLoginResponse> CepLisansLoginAsync(ServiceReference1.CepLisansLoginRequest request);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/CepRaporSave", ReplyAction="*")]
+        System.Threading.Tasks.Task<ServiceReference1.CepRaporSaveResponse> CepRaporSaveAsync(ServiceReference1.CepRaporSaveRequest request);
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.0.3")]
+    public partial class WebLisansServiceSoapClient : System.ServiceModel.ClientBase<ServiceReference1.WebLisansServiceSoap>, ServiceReference1.WebLisansServiceSoap {
+        
+        public WebLisansServiceSoapClient(System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) : 
+                base(binding, remoteAddress) {
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        System.Threading.Tasks.Task<ServiceReference1.CepLisansLoginResponse> ServiceReference1.WebLisansServiceSoap.CepLisansLoginAsync(ServiceReference1.CepLisansLoginRequest request) {
+            return base.Channel.CepLisansLoginAsync(request);
+        }
+        
+        public System.Threading.Tasks.Task<ServiceReference1.CepLisansLoginResponse> CepLisansLoginAsync(string Sifre, string Imei) {
+            ServiceReference1.CepLisansLoginRequest inValue = new ServiceReference1.CepLisansLoginRequest();
+            inValue.Body = new ServiceReference1.CepLisansLoginRequestBody();
+            inValue.Body.Sifre = Sifre;
+            inValue.Body.Imei = Imei;
+            return ((ServiceReference1.WebLisansServiceSoap)(this)).CepLisansLoginAsync(inValue);
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        System.Threading.Tasks.Task<ServiceReference1.CepRaporSaveResponse> ServiceReference1.WebLisansServiceSoap.CepRaporSaveAsync(ServiceReference1.CepRaporSaveRequest request) {
+            return base.Channel.CepRaporSaveAsync(request);
+        }
+        
+        public System.Threading.Tasks.Task<ServiceReference1.CepRaporSaveResponse> CepRaporSaveAsync(string Sifre, string Yetkili, string FirmaAdi, string Imei) {
+            ServiceReference1.CepRaporSaveRequest inValue = new ServiceReference1.CepRaporSaveRequest();
+            inValue.Body = new ServiceReference1.CepRaporSaveRequestBody();
+            inValue.Body.Sifre = Sifre;
+            inValue.Body.Yetkili = Yetkili;
+            inValue.Body.FirmaAdi = FirmaAdi;
+            inValue.Body.Imei = Imei;
+            return ((ServiceReference1.WebLisansServiceSoap)(this)).CepRaporSaveAsync(inValue);
+        }
+    }
 }
