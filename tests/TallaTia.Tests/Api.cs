@@ -26,7 +26,9 @@ namespace TallaTia.Tests
         private readonly string _db = "test_" + Guid.NewGuid().ToString("N").Substring(0, 12);
         private HttpClient _yetkili;
 
-        public string Baglanti => "Server=127.0.0.1;Port=3306;User ID=tallatia;Password=tallatia;Database=" + _db;
+        private const string Sunucu = "Server=127.0.0.1;Port=3306;User ID=tallatia;Password=tallatia";
+
+        public string Baglanti => Sunucu + ";Database=" + _db;
 
         public Api()
         {
@@ -102,7 +104,8 @@ namespace TallaTia.Tests
         protected override void Dispose(bool disposing)
         {
             base.Dispose(disposing);
-            Sql($"DROP DATABASE IF EXISTS {_db}");
+            using var conn = new MySqlConnection(Sunucu);
+            conn.Execute($"DROP DATABASE IF EXISTS {_db}");
         }
     }
 }
