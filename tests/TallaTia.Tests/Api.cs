@@ -15,6 +15,9 @@ using System.Text;
 using System.Threading.Tasks;
 using Xunit;
 
+// The program creates the process-wide default Firebase app once, so test hosts start one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace TallaTia.Tests
 {
     /// <summary>
