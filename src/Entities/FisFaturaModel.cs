@@ -68,7 +68,7 @@ namespace TallaTia.Entities
                     {
                         // Removes the discount in proportion to each line; with a total of 90 and
                         // a discount of 10, every line loses 10/100, so 50 becomes 45.
-                        x.TUTAR = x.TUTAR - (x.TUTAR * (INDIRIMROW.INDIRIMTUTARI / (this.FISTUTARI + INDIRIMROW.INDIRIMTUTARI)));
+                        x.TUTAR = x.TUTAR - (x.TUTAR * (INDIRIMROW.INDIRIMTUTARI / (this.FISTUTARI + INDIRIMROW.INDIRIMTUTARI - ARTIRIMROW.ARTIRIMTUTARI)));
                     }
                 }
 
@@ -78,8 +78,8 @@ namespace TallaTia.Entities
                     foreach (SATISROW x in this.SATISROWS)
                     {
                         // Adds the surcharge in proportion; with a total of 110 and a surcharge of
-                        // 10, every line gains 10/120 of itself.
-                        x.TUTAR = x.TUTAR + (x.TUTAR * (ARTIRIMROW.ARTIRIMTUTARI / (this.FISTUTARI + ARTIRIMROW.ARTIRIMTUTARI)));
+                        // 10, every line gains 10/100 of itself.
+                        x.TUTAR = x.TUTAR + (x.TUTAR * (ARTIRIMROW.ARTIRIMTUTARI / (this.FISTUTARI - ARTIRIMROW.ARTIRIMTUTARI)));
                     }
                 }
             }

@@ -114,8 +114,10 @@ namespace TallaTia.Entities
                         }
                         if(!isUserStok)
                             this.SatisRows.Add(satisRow);
+                        else if (urun == null)
+                            satisRow = null;
                     }
-                    else if (!isUserStok)
+                    else
                     {
                         satisRow.MIKTAR += (carpan * row.MIKTAR);
                         satisRow.TUTAR += (carpan * row.TUTAR);
