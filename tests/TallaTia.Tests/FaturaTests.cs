@@ -12,7 +12,7 @@ public class FaturaTests : IClassFixture<Api>
     public FaturaTests(Api api)
     {
         _api = api;
-        _api.Sql(@"INSERT IGNORE INTO HAREKETTIPI VALUES (10,'Satış','FAT','C',1),(11,'Alış','FAT','G',1),
+        _api.Sql(@"INSERT IGNORE INTO HAREKETTIPI (ID, HAREKETTIPI, BELGETURU, GIRISCIKIS, STOKHAREKETI) VALUES (10,'Satış','FAT','C',1),(11,'Alış','FAT','G',1),
             (20,'İrsaliye','IRS','C',1),(30,'Sipariş','SIP','C',0),(40,'Talep','ELT','G',0),(41,'Sayım','ELT','G',0)");
     }
 

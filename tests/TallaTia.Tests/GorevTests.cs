@@ -92,7 +92,7 @@ namespace TallaTia.Tests
         public async Task Dagilim_listesi_bakiye_satis_ve_onay()
         {
             _api.Sql(@"INSERT INTO STOK (ID, STOKKODU, STOKADI) VALUES (5, 'S5', 'Su');
-                INSERT INTO HAREKETTIPI VALUES (1, 'A', 'FAT', 'G', 1), (2, 'S', 'FAT', 'C', 1), (3, 'P', 'SIP', 'C', 0), (4, 'I', 'IRS', 'C', 1);
+                INSERT INTO HAREKETTIPI (ID, HAREKETTIPI, BELGETURU, GIRISCIKIS, STOKHAREKETI) VALUES (1, 'A', 'FAT', 'G', 1), (2, 'S', 'FAT', 'C', 1), (3, 'P', 'SIP', 'C', 0), (4, 'I', 'IRS', 'C', 1);
                 INSERT INTO BELGE (ID, HAREKETTIPID, BELGEKODU, DEPOID, BELGETARIHI) VALUES (100, 3, 'D1', 10, '2026-01-10'),
                     (101, 1, 'A1', 11, CURDATE() - INTERVAL 20 DAY), (102, 2, 'F1', 11, CURDATE() - INTERVAL 2 DAY),
                     (103, 2, 'F2', 11, CURDATE() - INTERVAL 10 DAY), (104, 4, 'I1', 11, CURDATE() - INTERVAL 3 DAY), (105, 2, 'F3', 12, CURDATE());
