@@ -1,4 +1,4 @@
--- Point-of-sale: payment types, receipts (header, lines, payments), the X/Z log and the user-stock link.
+-- Point-of-sale: payment types, receipts (header, lines, payments), the X/Z log (the user-stock link USER_STOK is in 04_Stok.sql).
 -- KREDINO 0 is cash and needs no row here; TIP 1 card, 2 meal voucher, 3 credit.
 CREATE TABLE IF NOT EXISTS ODEMETIPI (
     ID INT AUTO_INCREMENT PRIMARY KEY,
@@ -54,13 +54,6 @@ CREATE TABLE IF NOT EXISTS POSXZLOG (
     FISNO VARCHAR(30),
     TARIH DATETIME NOT NULL,
     KASANO INT NOT NULL
-);
-
--- The stocks a user sells; a user with rows here gets only these in the sales quantities.
-CREATE TABLE IF NOT EXISTS USER_STOK (
-    USERID INT NOT NULL,
-    STOKID INT NOT NULL,
-    PRIMARY KEY (USERID, STOKID)
 );
 
 DELIMITER //
