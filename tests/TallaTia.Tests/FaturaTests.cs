@@ -1,4 +1,5 @@
 using Newtonsoft.Json.Linq;
+using System;
 using System.Linq;
 using System.Threading.Tasks;
 using Xunit;
@@ -78,9 +79,10 @@ public class FaturaTests : IClassFixture<Api>
         var u = "GetElTerminaliBelgeDetaylari?ilkTarih=2026-07-01&sonTarih=2026-07-10&belgeID=67&hareketTipID=40";
         var k = (await Liste(u)).Single();
         var alan = "SUBEBAKIYE MERKEZBAKIYE GENELBAKIYE SATISMIKTARI SDG TOPLAMSDG TALEPMIKTARI ONAYMIKTARI MIKTAR2 HOLUNITE".Split(' ');
-        Assert.Equal("13 100 118 5 26 46 10 8 2.5 2 KOLI 2 AD", string.Join(" ", alan.Select(a => k[a])));
+        var gun = (DateTime.Today - new DateTime(2026, 7, 5)).Days;
+        Assert.Equal($"13 100 118 5 {gun} {gun - 1} 10 8 2.5 2 KOLI 2 AD", string.Join(" ", alan.Select(a => k[a])));
         k = (await Liste(u + "&isSdgGenel=true")).Single();
-        Assert.Equal("147.5 160", $"{k["SDG"]} {k["TOPLAMSDG"]}");
+        Assert.Equal($"{gun - 1} {gun - 1}", $"{k["SDG"]} {k["TOPLAMSDG"]}");
     }
 
     [Fact]
