@@ -117,7 +117,7 @@ namespace TallaTia.Servis
             var basliklar = db.Read<POSDBFISMAIN>().ToList();
             var satirlar = db.Read<POSDBFISDETAY>().ToLookup(d => d.FISID);
             var odemeler = db.Read<POSDBFISODEME>().ToLookup(o => o.FISID);
-            return basliklar.Select(m => FisOlustur(m, kasalar.Find(k => k.KASAKODU == m.KASAKODU), satirlar[m.ID], odemeler[m.ID])).ToList();
+            return basliklar.Select(m => FisOlustur(m, kasalar.Find(k => k.KASAKODU == m.KASAKODU && k.SUBEKODU == m.SUBEKODU), satirlar[m.ID], odemeler[m.ID])).ToList();
         }
 
         /// <summary>

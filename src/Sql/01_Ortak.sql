@@ -167,7 +167,8 @@ CREATE TABLE IF NOT EXISTS CEK (
     ACIKLAMA VARCHAR(255)
 );
 
--- Price types and each stock's price per type.
+-- Price types and each stock's price per type. ALISSATIS: SATIS a sales, ALIS a purchase price type;
+-- KDVDURUMU: DAHIL prices include VAT, HARIC they do not.
 CREATE TABLE IF NOT EXISTS FIYATTIPI (
     ID INT AUTO_INCREMENT PRIMARY KEY,
     FIYATTIPI VARCHAR(50) NOT NULL,

@@ -83,7 +83,7 @@ BEGIN
 END //
 
 -- Lines of a handheld document with the stock balance (BELGEDETAY of documents whose type moves stock, G in, C out)
--- in its depot, the central depots and all depots, and the invoiced sales (FAT, C) of the period in its depot.
+-- in its depot, the central depots and all depots, and the invoiced sales (FAT, C, returns left out) of the period in its depot.
 -- SDG (stock change day): days since the stock last moved, over all depots when ISSDGGENEL, else in the document's
 -- depot; TOPLAMSDG the same over all depots; 0 when it never moved. MIKTAR2 is the requested
 -- quantity in the stock's second unit (CARPAN2 base units each), HOLUNITE the same as whole second units and the rest.
@@ -102,7 +102,7 @@ BEGIN
         FROM BELGEDETAY D JOIN BELGE B ON B.ID = D.BELGEID LEFT JOIN STOK S ON S.ID = D.STOKID
         LEFT JOIN (SELECT V.STOKID, V.DEPOID, DP.ISMERKEZ, IF(V.STOKHAREKETI, V.NETMIKTAR, 0) AS BAKIYE,
                 IF(V.STOKHAREKETI, V.BELGETARIHI, NULL) AS HAREKETTARIHI,
-                IF(V.BELGETURU = 'FAT' AND V.GIRISCIKIS = 'C' AND V.BELGETARIHI BETWEEN DATE(ILKTARIH) AND DATE(SONTARIH), V.MIKTAR, 0) AS SATIS
+                IF(V.BELGETURU = 'FAT' AND V.GIRISCIKIS = 'C' AND V.ISIADE = 0 AND V.BELGETARIHI BETWEEN DATE(ILKTARIH) AND DATE(SONTARIH), V.MIKTAR, 0) AS SATIS
             FROM V_STOKBELGESATIR V LEFT JOIN DEPO DP ON DP.ID = V.DEPOID) M ON M.STOKID = D.STOKID
         WHERE B.ID = BELGEID AND B.HAREKETTIPID = HAREKETTIPID GROUP BY D.ID) K
     ORDER BY K.KALEMNO;

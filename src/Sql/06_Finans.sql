@@ -230,7 +230,8 @@ END //
 -- Months of the current year up to this one, per stock group: stock at last cost (STOK.SONMALIYET) at
 -- the month's start and end; purchases, sales and their returns at line amounts; production
 -- (BELGETURU 'URT', G in / C out) at last cost; point-of-sale sales from the sale lines
--- of the receipts (POSDBFISDETAY, stock by PLU, else by barcode; returns negative, cancelled receipts left out).
+-- of the receipts (POSDBFISDETAY, stock by PLU, else by a non-empty barcode; each line scaled by the receipt's own
+-- discount and surcharge so that the lines add up to its TUTAR; returns negative, cancelled receipts left out).
 -- Gross profit = sales total + closing stock - (opening stock + purchases); net = gross + services
 -- (non-stock invoices, sold minus bought, without VAT) - expenses. TIP 1: valued at last cost.
 CREATE OR REPLACE PROCEDURE SP_FIRMA_KARZARAR_SONMALIYET_RAPORU()
@@ -245,7 +246,8 @@ BEGIN
     WHERE V.STOKHAREKETI = 1
     UNION ALL
     SELECT M.TARIH, S.GRUPTIPID, IF(M.TIP = 2, 1, -1) * D.MIKTAR * S.SONMALIYET, 6, IF(M.TIP = 2, -1, 1) * (D.TUTAR - D.INDTUTAR + D.ARTTUTAR)
-    FROM POSDBFISMAIN M JOIN POSDBFISDETAY D ON D.FISID = M.ID JOIN STOK S ON IF(D.PLUNO <> 0, S.PLUNO = D.PLUNO, S.BARKOD = D.BARKOD)
+        * M.TUTAR / NULLIF(M.TUTAR + M.INDTUTAR - M.ARTTUTAR, 0)
+    FROM POSDBFISMAIN M JOIN POSDBFISDETAY D ON D.FISID = M.ID JOIN STOK S ON IF(D.PLUNO <> 0, S.PLUNO = D.PLUNO, D.BARKOD <> '' AND S.BARKOD = D.BARKOD)
     WHERE M.TIP <> 3 AND D.TIP = 'S';
 
     CREATE TEMPORARY TABLE TMP_KZ AS

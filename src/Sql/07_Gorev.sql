@@ -133,14 +133,14 @@ BEGIN
 END //
 
 -- Balance and last movement day from stock-moving documents of the line's depot; sales are invoice
--- outputs of that depot in the last SATISGUN days (today included); SDG = days since the last movement;
+-- outputs (returns left out) of that depot in the last SATISGUN days (today included); SDG = days since the last movement;
 -- TOPLAMSIPARIS = the document's total of that stock in base units; DEPONO = the document's (shipping) depot.
 CREATE OR REPLACE PROCEDURE SP_DAGILIM_ONAY_LIST()
 BEGIN
     SELECT D.ID, D.BELGEID, B.BELGEKODU, B.BELGETARIHI, D.DEPOID, P.DEPOADI, D.STOKID, S.STOKKODU, S.STOKADI,
         D.SIPARISMIKTARI, D.BIRIMID, D.BIRIM, D.BIRIMCARPAN, COALESCE(M.BAKIYE, 0) AS BAKIYE, D.SATISGUN,
         (SELECT COALESCE(SUM(V.MIKTAR), 0) FROM V_STOKBELGESATIR V
-         WHERE V.BELGETURU = 'FAT' AND V.GIRISCIKIS = 'C' AND V.DEPOID = D.DEPOID AND V.STOKID = D.STOKID
+         WHERE V.BELGETURU = 'FAT' AND V.GIRISCIKIS = 'C' AND V.ISIADE = 0 AND V.DEPOID = D.DEPOID AND V.STOKID = D.STOKID
            AND V.BELGETARIHI > CURDATE() - INTERVAL D.SATISGUN DAY AND V.BELGETARIHI <= CURDATE()) AS SATISMIKTARI,
         B.DEPOID AS DEPONO, DATEDIFF(CURDATE(), M.SONTARIH) AS SDG, D.REFERANSKOD,
         (SELECT SUM(T.SIPARISMIKTARI * T.BIRIMCARPAN) FROM DAGILIM T WHERE T.BELGEID = D.BELGEID AND T.STOKID = D.STOKID) AS TOPLAMSIPARIS

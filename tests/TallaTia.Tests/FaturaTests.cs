@@ -73,14 +73,15 @@ public class FaturaTests : IClassFixture<Api>
     {
         _api.Sql(@"INSERT INTO DEPO (ID,DEPOKODU,ISMERKEZ) VALUES (61,'SB',0),(62,'MRK',1),(63,'DGR',0); INSERT INTO STOK (ID,STOKKODU,BIRIM2,CARPAN2) VALUES (60,'S','KOLI',4);
             INSERT INTO BELGE (ID,HAREKETTIPID,BELGEKODU,DEPOID,BELGETARIHI) VALUES (61,11,'A',61,'2026-07-01'),(62,11,'B',62,'2026-07-01'),
-            (63,11,'C',63,'2026-07-01'),(64,10,'D',61,'2026-07-05'),(65,10,'E',63,'2026-07-06'),(66,10,'F',61,'2026-06-01'),(67,40,'T',61,'2026-07-10');
+            (63,11,'C',63,'2026-07-01'),(64,10,'D',61,'2026-07-05'),(65,10,'E',63,'2026-07-06'),(66,10,'F',61,'2026-06-01'),(67,40,'T',61,'2026-07-10'),(68,12,'G',61,'2026-07-05');
+            INSERT IGNORE INTO HAREKETTIPI VALUES (12,'Alış iadesi','FAT','C',1,1);
             INSERT INTO BELGEDETAY (BELGEID,KALEMNO,STOKID,MIKTAR,BIRIM,ONAYMIKTARI) VALUES (61,1,60,20,0,0),(62,1,60,100,0,0),(63,1,60,8,0,0),
-            (64,1,60,5,0,0),(65,1,60,3,0,0),(66,1,60,2,0,0),(67,1,60,10,'AD',8)");
+            (64,1,60,5,0,0),(65,1,60,3,0,0),(66,1,60,2,0,0),(67,1,60,10,'AD',8),(68,1,60,4,0,0)");
         var u = "GetElTerminaliBelgeDetaylari?ilkTarih=2026-07-01&sonTarih=2026-07-10&belgeID=67&hareketTipID=40";
         var k = (await Liste(u)).Single();
         var alan = "SUBEBAKIYE MERKEZBAKIYE GENELBAKIYE SATISMIKTARI SDG TOPLAMSDG TALEPMIKTARI ONAYMIKTARI MIKTAR2 HOLUNITE".Split(' ');
         var gun = (DateTime.Today - new DateTime(2026, 7, 5)).Days;
-        Assert.Equal($"13 100 118 5 {gun} {gun - 1} 10 8 2.5 2 KOLI 2 AD", string.Join(" ", alan.Select(a => k[a])));
+        Assert.Equal($"9 100 114 5 {gun} {gun - 1} 10 8 2.5 2 KOLI 2 AD", string.Join(" ", alan.Select(a => k[a])));
         k = (await Liste(u + "&isSdgGenel=true")).Single();
         Assert.Equal($"{gun - 1} {gun - 1}", $"{k["SDG"]} {k["TOPLAMSDG"]}");
     }

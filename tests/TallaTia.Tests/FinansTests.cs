@@ -93,15 +93,15 @@ public class FinansTests : IClassFixture<Api>
     {
         int y = DateTime.Today.Year;
         _api.Sql($@"INSERT IGNORE INTO STOKGRUP (GRUPNO, GRUPADI) VALUES (1, 'Gıda'), (2, 'İçecek');
-        INSERT IGNORE INTO STOK (ID, STOKKODU, PLUNO, GRUPTIPID, SONMALIYET) VALUES (1, 'A', 1, 1, 5), (2, 'B', 2, 2, 2);
+        INSERT IGNORE INTO STOK (ID, STOKKODU, PLUNO, GRUPTIPID, SONMALIYET, BARKOD) VALUES (1, 'A', 1, 1, 5, ''), (2, 'B', 2, 2, 2, '');
         INSERT IGNORE INTO HAREKETTIPI (ID, HAREKETTIPI, BELGETURU, GIRISCIKIS, STOKHAREKETI, ISIADE) VALUES (1, 'A', 'FAT', 'G', 1, 0),
         (2, 'S', 'FAT', 'C', 1, 0), (3, 'AI', 'FAT', 'C', 1, 1), (4, 'SI', 'FAT', 'G', 1, 1), (5, 'H', 'FAT', 'C', 0, 0), (6, 'U', 'URT', 'G', 1, 0), (7, 'US', 'URT', 'C', 1, 0);
         INSERT IGNORE INTO BELGE (ID, HAREKETTIPID, BELGEKODU, BELGETARIHI, KDVHARICTUTAR) VALUES (1, 1, 'B', '{y - 1}-06-01', 90), (2, 1, 'B', '{y}-01-10', 30),
         (3, 2, 'B', '{y}-01-15', 100), (4, 3, 'B', '{y}-01-16', 6), (5, 4, 'B', '{y}-01-17', 12), (6, 5, 'B', '{y}-01-20', 40), (7, 6, 'B', '{y}-01-21', 0), (8, 7, 'B', '{y}-01-21', 0);
         INSERT IGNORE INTO BELGEDETAY (ID, BELGEID, KALEMNO, STOKID, MIKTAR, TUTAR) VALUES (1, 1, 1, 1, 10, 50), (2, 1, 2, 2, 20, 40),
         (3, 2, 1, 1, 5, 30), (4, 3, 1, 1, 8, 100), (5, 4, 1, 1, 1, 6), (6, 5, 1, 1, 1, 12), (7, 7, 1, 1, 2, 0), (8, 8, 1, 2, 3, 0);
-        INSERT IGNORE INTO POSDBFISMAIN (ID, SUBEKODU, KASAKODU, TARIH, SAAT, TUTAR) VALUES (1, 'S', 'K', '{y}-01-22', '10:00', 25);
-        INSERT IGNORE INTO POSDBFISDETAY (ID, FISID, SATIRNO, PLUNO, MIKTAR, TUTAR) VALUES (1, 1, 1, 2, 5, 25);
+        INSERT IGNORE INTO POSDBFISMAIN (ID, SUBEKODU, KASAKODU, TARIH, SAAT, TUTAR, INDTUTAR) VALUES (1, 'S', 'K', '{y}-01-22', '10:00', 30, 6);
+        INSERT IGNORE INTO POSDBFISDETAY (ID, FISID, SATIRNO, PLUNO, MIKTAR, TUTAR) VALUES (1, 1, 1, 2, 5, 30), (2, 1, 2, 0, 1, 6);
         INSERT IGNORE INTO MASRAFHAREKET (ID, TIPID, MASRAFMERKEZIID, MASRAFTIPID, BELGETARIHI, TUTAR) VALUES (100, 1, 1, 1, '{y}-01-25', 12);
         INSERT IGNORE INTO CARIHAREKET (ID, CARIID, ISLEMTURU, BELGETARIHI, ALACAK) VALUES (1, 1, 'TAH', '{y}-01-26', 80), (2, 1, 'ODM', '{y - 1}-12-26', 30)");
     }

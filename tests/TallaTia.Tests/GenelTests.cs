@@ -40,12 +40,12 @@ namespace TallaTia.Tests
         [Fact]
         public async Task Fiyat_tipleri_alis_satis_ve_gecerli_fiyata_gore()
         {
-            _api.Sql("INSERT INTO FIYATTIPI (FIYATTIPI, ALISSATIS, KDVDURUMU, GECERLIFIYAT) VALUES ('Alis', 'A', 'H', 'E'), ('Perakende', 'S', 'D', 'E'), ('Eski', 'S', 'D', 'H')");
+            _api.Sql("INSERT INTO FIYATTIPI (FIYATTIPI, ALISSATIS, KDVDURUMU, GECERLIFIYAT) VALUES ('Alis', 'ALIS', 'HARIC', 'E'), ('Perakende', 'SATIS', 'DAHIL', 'E'), ('Eski', 'SATIS', 'DAHIL', 'H')");
             async Task<string[]> Tipler(string sorgu) => (await _api.Al("api/Genel/GetFiyatTipList?" + sorgu))["fiyattipi"].Select(f => $"{f["FIYATTIPI"]}/{f["ALISSATIS"]}/{f["KDVDURUMU"]}").ToArray();
-            Assert.Equal(new[] { "Alis/A/H", "Perakende/S/D", "Eski/S/D" }, await Tipler("alisSatis=&gecerliFiyat="));
-            Assert.Equal(new[] { "Perakende/S/D", "Eski/S/D" }, await Tipler("alisSatis=S&gecerliFiyat="));
-            Assert.Equal(new[] { "Alis/A/H", "Perakende/S/D" }, await Tipler("alisSatis=&gecerliFiyat=E"));
-            Assert.Equal(new[] { "Perakende/S/D" }, await Tipler("alisSatis=S&gecerliFiyat=E"));
+            Assert.Equal(new[] { "Alis/ALIS/HARIC", "Perakende/SATIS/DAHIL", "Eski/SATIS/DAHIL" }, await Tipler("alisSatis=&gecerliFiyat="));
+            Assert.Equal(new[] { "Perakende/SATIS/DAHIL", "Eski/SATIS/DAHIL" }, await Tipler("alisSatis=SATIS&gecerliFiyat="));
+            Assert.Equal(new[] { "Alis/ALIS/HARIC", "Perakende/SATIS/DAHIL" }, await Tipler("alisSatis=&gecerliFiyat=E"));
+            Assert.Equal(new[] { "Perakende/SATIS/DAHIL" }, await Tipler("alisSatis=SATIS&gecerliFiyat=E"));
         }
 
         [Fact]

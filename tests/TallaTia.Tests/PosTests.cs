@@ -17,7 +17,7 @@ namespace TallaTia.Tests
             _api = api;
             if (_api.Oku<int>("SELECT COUNT(*) FROM SUBE") > 0) return;
             _api.Sql(@"INSERT INTO SUBE (SUBEKODU, SUBEADI) VALUES ('S2','Sahil'),('S1','Merkez');
-                INSERT INTO KASA (KASANO, KASAKODU, KASATIPI, SUBEKODU) VALUES ('1','K1',0,'S1'),('2','K2',4,'S2');
+                INSERT INTO KASA (KASANO, KASAKODU, KASATIPI, SUBEKODU) VALUES ('3','K1',5,'S2'),('1','K1',0,'S1'),('2','K2',4,'S2');
                 INSERT INTO ODEMETIPI (KREDINO, ACIKLAMA, TIP) VALUES (1,'VISA',1),(2,'TICKET',2),(3,'VERESIYE',3);
                 INSERT INTO STOKGRUP (GRUPNO, GRUPADI, USTGRUPNO) VALUES (1,'GIDA',NULL),(2,'ICECEK',NULL),(3,'SUT',1);
                 INSERT INTO STOK (ID, STOKKODU, PLUNO, BARKOD, STOKADI, GRUPTIPID, ALTGRUPTIPID) VALUES (1,'E',10,'869A','Ekmek',1,3),(2,'S',20,'869B','Su',2,0);
