@@ -19,7 +19,6 @@ namespace TallaTia.Controllers
 
 
         [HttpPost("SendNotification")]
-        [AllowAnonymous]
         // Mesaj gönder
         public async Task<IslemSonucu> SendNotification(SendNotificationRequest req)
         {

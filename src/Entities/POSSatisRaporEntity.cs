@@ -79,8 +79,8 @@ namespace TallaTia.Entities
         }
 
         /// <summary>
-        /// Payments with KREDINO zero count as cash; unlike the other totals, GPS receipts are
-        /// added here, not subtracted.
+        /// Payments with KREDINO zero count as cash, and the sign follows the receipt type the same
+        /// way as TOPLAMTUTAR.
         /// </summary>
         public double NAKITTUTAR
         {
@@ -93,7 +93,14 @@ namespace TallaTia.Entities
                     {
                         if (odemerow.KREDINO == 0)
                         {
-                            result = result + odemerow.TUTAR;
+                            if (fisrow.BELGETIPI == "GPS")
+                            {
+                                result = result - odemerow.TUTAR;
+                            }
+                            else
+                            {
+                                result = result + odemerow.TUTAR;
+                            }
                         }
                     }
                 }

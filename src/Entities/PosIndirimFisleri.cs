@@ -64,9 +64,8 @@ namespace TallaTia.Entities
                     sube.SUBEADI = subeModel.SUBEADI;
                 IndirimSubeler.Add(sube);
             }
-            // Added even when ISARATOPLAMINDIRIM is false, so a line-discount-only receipt
-            // contributes whatever INDIRIMROW holds to the branch subtotal.
-            sube.ARATOPINDTUTAR += fis.INDIRIMROW.INDIRIMTUTARI;
+            // The branch adds the receipt's own subtotal discount, 0 for a line-discount-only receipt.
+            sube.ARATOPINDTUTAR += mfis.ARATOPINDTUTAR;
 
             foreach (var row in fis.SATISROWS)
             {

@@ -121,14 +121,17 @@ namespace TallaTia.Entities
         }
 
         /// <summary>
-        /// Folds every row into its "" row, including "" rows themselves and any appended while
-        /// looping; after ADDROW this counts amounts again.
+        /// Folds every branch row into its "" row; the "" rows start again from 0, so after ADDROW
+        /// they hold the same all-branch totals.
         /// </summary>
         public void ADDTUMODEMETIPLERIROW()
         {
+            this.ROWS.FindAll(m => m.SUBEKODU == "").ForEach(m => m.ODEMETUTAR = 0);
             for (int i = 0; i < this.ROWS.Count; i++)
             {
                 var row = this.ROWS[i];
+                if (row.SUBEKODU == "")
+                    continue;
                 var ustRow = FINDROW("", Convert.ToInt32(row.ODEMETIPNO));
                 if (ustRow == null)
                 {

@@ -29,7 +29,7 @@ namespace TallaTia.Servis
             var param = Donem(ilkTarih, sonTarih, depoID);
             param.Add("@USERID", userID);
             param.Add("@ISCREATEDATE", isCreateDate);
-            var db = await conn.QueryMultipleAsync("SP_FATURA_RAPORU", param, commandTimeout: 600, commandType: CommandType.StoredProcedure);
+            using var db = await conn.QueryMultipleAsync("SP_FATURA_RAPORU", param, commandTimeout: 600, commandType: CommandType.StoredProcedure);
             return new FaturaRaporu { FaturaGrupRows = db.Read<FaturaGrupRow>().ToList(), FaturaDetayRows = db.Read<FaturaDetayRow>().ToList() };
         }
 
@@ -38,7 +38,7 @@ namespace TallaTia.Servis
             var param = Donem(ilkTarih, sonTarih, depoID);
             param.Add("@USERID", userID);
             param.Add("@ISFATURALASMAMIS", isFaturalasmamis);
-            var db = await conn.QueryMultipleAsync("SP_IRSALIYE_RAPORU", param, commandTimeout: 600, commandType: CommandType.StoredProcedure);
+            using var db = await conn.QueryMultipleAsync("SP_IRSALIYE_RAPORU", param, commandTimeout: 600, commandType: CommandType.StoredProcedure);
             return new IrsaliyeRaporu { IrsaliyeGrupRows = db.Read<IrsaliyeGrupRow>().ToList(), IrsaliyeDetayRows = db.Read<IrsaliyeDetayRow>().ToList() };
         }
 
@@ -47,7 +47,7 @@ namespace TallaTia.Servis
             var param = Donem(ilkTarih, sonTarih, depoID);
             param.Add("@USERID", userID);
             param.Add("@DONUSUMDURUMU", donusumDurumu);
-            var db = await conn.QueryMultipleAsync("SP_SIPARIS_RAPORU", param, commandTimeout: 600, commandType: CommandType.StoredProcedure);
+            using var db = await conn.QueryMultipleAsync("SP_SIPARIS_RAPORU", param, commandTimeout: 600, commandType: CommandType.StoredProcedure);
             return new SiparisRaporu { SiparisGrupRows = db.Read<SiparisGrupRow>().ToList(), SiparisDetayRows = db.Read<SiparisDetayRow>().ToList() };
         }
 
@@ -55,7 +55,7 @@ namespace TallaTia.Servis
         {
             var param = Donem(ilkTarih, sonTarih, depoID);
             param.Add("@DURUMU", durumu);
-            var db = await conn.QueryMultipleAsync("SP_EL_TERMINALI_RAPORU", param, commandTimeout: 600, commandType: CommandType.StoredProcedure);
+            using var db = await conn.QueryMultipleAsync("SP_EL_TERMINALI_RAPORU", param, commandTimeout: 600, commandType: CommandType.StoredProcedure);
             return new ElTerminaliRaporu { ElTerminaliGrupRows = db.Read<ElTerminaliGrupRow>().ToList(), ElTerminaliDetayRows = db.Read<ElTerminaliDetayRow>().ToList() };
         }
 

@@ -84,7 +84,7 @@ namespace TallaTia.Servis
 
             // The procedure must return exactly three result sets in this order: totals, form
             // rows, then log rows; the reads below depend on that order.
-            var db = await conn.QueryMultipleAsync("SP_MOBILE_LOG_REPORT", param, commandTimeout: 600, commandType: CommandType.StoredProcedure);
+            using var db = await conn.QueryMultipleAsync("SP_MOBILE_LOG_REPORT", param, commandTimeout: 600, commandType: CommandType.StoredProcedure);
 
             var totalRows = db.Read<KullaniciTotalRow>().ToList();
             var formRows = db.Read<KullaniciFormRow>().ToList();

@@ -112,7 +112,7 @@ namespace TallaTia.Servis
             param.Add("@SONSAAT", sonSaat);
             param.Add("@ISVARDIYA", isVardiya);
             param.Add("@SUBEKODU", subeKodu);
-            var db = await conn.QueryMultipleAsync("SP_POS_FIS_LIST", param, commandTimeout: 600, commandType: CommandType.StoredProcedure);
+            using var db = await conn.QueryMultipleAsync("SP_POS_FIS_LIST", param, commandTimeout: 600, commandType: CommandType.StoredProcedure);
             var kasalar = db.Read<KASA>().ToList();
             var basliklar = db.Read<POSDBFISMAIN>().ToList();
             var satirlar = db.Read<POSDBFISDETAY>().ToLookup(d => d.FISID);

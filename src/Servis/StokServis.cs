@@ -31,7 +31,7 @@ namespace TallaTia.Servis
             var param = new DynamicParameters();
             param.Add("@KOD", kod);
             param.Add("@USERID", userID);
-            var db = await conn.QueryMultipleAsync("SP_STOK_BILGI_RAPORU", param, commandType: CommandType.StoredProcedure);
+            using var db = await conn.QueryMultipleAsync("SP_STOK_BILGI_RAPORU", param, commandType: CommandType.StoredProcedure);
             return new StokBilgiRaporu { StokRows = (await db.ReadAsync<StokBilgiRow>()).ToList(), FiyatRows = (await db.ReadAsync<StokFiyatRow>()).ToList() };
         }
 
@@ -39,7 +39,7 @@ namespace TallaTia.Servis
         {
             var param = new DynamicParameters();
             param.Add("@STOKID", stokID);
-            var db = await conn.QueryMultipleAsync("SP_STOK_HAREKET_RAPORU", param, commandType: CommandType.StoredProcedure);
+            using var db = await conn.QueryMultipleAsync("SP_STOK_HAREKET_RAPORU", param, commandType: CommandType.StoredProcedure);
             return new StokHareketRaporu { SubeRows = (await db.ReadAsync<StokHareketSubeRow>()).ToList(), HareketRows = (await db.ReadAsync<StokHareketRow>()).ToList() };
         }
 
@@ -51,7 +51,7 @@ namespace TallaTia.Servis
             param.Add("@USERID", userID);
             param.Add("@GRUPTIPI", grupTipi);
             param.Add("@DEPOID", depoID);
-            var db = await conn.QueryMultipleAsync("SP_STOK_ENVANTER_RAPORU", param, commandType: CommandType.StoredProcedure);
+            using var db = await conn.QueryMultipleAsync("SP_STOK_ENVANTER_RAPORU", param, commandType: CommandType.StoredProcedure);
             return new StokEnvanterRaporu { GrupRows = (await db.ReadAsync<StokEnvanterGrupRow>()).ToList(), DetayRows = (await db.ReadAsync<StokEnvanterDetayRow>()).ToList() };
         }
 
@@ -62,7 +62,7 @@ namespace TallaTia.Servis
             param.Add("@SONTARIH", sonTarih);
             param.Add("@GRUPTIPI", grupTipi);
             param.Add("@USERID", userID);
-            var db = await conn.QueryMultipleAsync("SP_SATIS_ADETLERI_RAPORU", param, commandType: CommandType.StoredProcedure);
+            using var db = await conn.QueryMultipleAsync("SP_SATIS_ADETLERI_RAPORU", param, commandType: CommandType.StoredProcedure);
             return new SatisAdetleriRaporu
             {
                 SubeRows = (await db.ReadAsync<SatisAdetSubeRow>()).ToList(),

@@ -1,6 +1,7 @@
 using Newtonsoft.Json.Linq;
 using System;
 using System.Linq;
+using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
 using Xunit;
@@ -28,11 +29,12 @@ namespace TallaTia.Tests
         [Fact]
         public async Task Mesaj_gonderilir_tokensiz_mesaj_hata_doner()
         {
-            var cevap = await _api.CreateClient().PostAsync("api/Mesaj/SendNotification", Api.Govde(new
+            var anonim = await _api.CreateClient().PostAsync("api/Mesaj/SendNotification", Api.Govde(new { Token = "cihaz-a", Title = "Baslik" }));
+            Assert.Equal(HttpStatusCode.Unauthorized, anonim.StatusCode);
+            var sonuc = await _api.Gonder("api/Mesaj/SendNotification", new
             {
                 Token = "cihaz-a", Title = "Baslik", Body = "Govde", Data = new { siparis = "42" }
-            }));
-            var sonuc = await Api.Json(cevap);
+            });
             Assert.True((bool)sonuc["Basarili"], (string)sonuc["Mesaj"]);
             var mesaj = await Ulasan((string)sonuc["Mesaj"]);
             Assert.Equal("cihaz-a", (string)mesaj["token"]);
@@ -40,7 +42,7 @@ namespace TallaTia.Tests
             Assert.Equal("Govde", (string)mesaj["notification"]["body"]);
             Assert.Equal("42", (string)mesaj["data"]["siparis"]);
 
-            sonuc = await Api.Json(await _api.CreateClient().PostAsync("api/Mesaj/SendNotification", Api.Govde(new { Title = "Baslik" })));
+            sonuc = await _api.Gonder("api/Mesaj/SendNotification", new { Title = "Baslik" });
             Assert.False((bool)sonuc["Basarili"]);
             Assert.False(string.IsNullOrEmpty((string)sonuc["Mesaj"]));
         }

@@ -39,7 +39,9 @@ namespace TallaTia.Tests
         [Fact]
         public async Task Satirlar_fise_donusur()
         {
-            var fisler = (await _api.Al("api/Pos/GetPosSubeKasaRaporu?isDetay=1&" + Gun))["FisList"]["ROWS"];
+            var liste = (await _api.Al("api/Pos/GetPosSubeKasaRaporu?isDetay=1&" + Gun))["FisList"];
+            Assert.Equal(new[] { -5.0, 43 }, Ds(liste, "NAKITTUTAR", "KREDITUTAR"));
+            var fisler = liste["ROWS"];
             Assert.Equal(new[] { "FIS", "FIS", "GPS", "BIP", "FIS" }, fisler.Select(f => (string)f["BELGETIPI"]));
             var f1 = fisler[0];
             Assert.Equal(new[] { "F1", "1", "S1", "10:00:00", "C1" }, new[] { "BELGENO", "KASANO", "SUBEKODU", "SAAT", "CARIKODU" }.Select(k => (string)f1[k]));
