@@ -41,7 +41,7 @@ namespace TallaTia.Entities
                     if (list.Where(m => m.CARIKODU == fis.CARIKODU).Count() <= 0)
                         list.Add(new Musteri() { CARIKODU=fis.CARIKODU,CARIADI=fis.CARIADI == ""?"BİLİNMİYOR":fis.CARIADI});
                 }
-                list.Sort((a, b) => a.CARIADI.ToString().CompareTo(b.CARIADI.ToString()));
+                list.Sort((a, b) => a.CARIADI.CompareTo(b.CARIADI));
                 return list;
             }
         }

@@ -64,7 +64,7 @@ namespace TallaTia.Entities
                 else
                     carpan = 1;
 
-                var row = FINDROW(fis.SUBEKODU, Convert.ToInt32(odeme.KREDINO));
+                var row = FINDROW(fis.SUBEKODU, odeme.KREDINO);
                 if (row == null)
                 {
                     var odemeTipModel = this.ODEMETIPLERI.Find(m => m.KREDINO == odeme.KREDINO);
@@ -92,7 +92,7 @@ namespace TallaTia.Entities
                 }
                 row.ODEMETUTAR += carpan * odeme.TUTAR;
                 ///Tüm Şubeler
-                row = FINDROW("", Convert.ToInt32(odeme.KREDINO));
+                row = FINDROW("", odeme.KREDINO);
                 if (row == null)
                 {
                     var odemeTipModel = this.ODEMETIPLERI.Find(m => m.KREDINO == odeme.KREDINO);
@@ -132,7 +132,7 @@ namespace TallaTia.Entities
                 var row = this.ROWS[i];
                 if (row.SUBEKODU == "")
                     continue;
-                var ustRow = FINDROW("", Convert.ToInt32(row.ODEMETIPNO));
+                var ustRow = FINDROW("", row.ODEMETIPNO);
                 if (ustRow == null)
                 {
                     ustRow = new OdemeBilgisi();

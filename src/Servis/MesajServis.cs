@@ -35,14 +35,14 @@ namespace TallaTia.Servis
 
                 // Uses the default Firebase app, so it must be initialised before this is called.
                 var ret = await FirebaseAdmin.Messaging.FirebaseMessaging.DefaultInstance.SendAsync(message);
-                Basarili(ret.ToString());
+                Basarili(ret);
 
             }
             catch (Exception ex)
             {
                 // Any send error, such as an invalid token, is reported as a failed result rather
                 // than thrown.
-                Hata(ex.Message.ToString());
+                Hata(ex.Message);
             }
         
         }
