@@ -30,25 +30,19 @@ namespace TallaTia.Controllers
         {
             // IslemYap wraps the service call in an IslemSonucu, so the client receives that
             // envelope instead of a bare list.
-            var result = await IslemYap(() => _u.AdisyonServis.GetAdisyonKuryeRaporu(ilkTarih, sonTarih, tip, adisyonDurumu));
-
-            return result;
+            return await IslemYap(() => _u.AdisyonServis.GetAdisyonKuryeRaporu(ilkTarih, sonTarih, tip, adisyonDurumu));
         }
 
         [HttpGet("GetAdisyonKuryeRaporDetay")]
         public async Task<IslemSonucu<List<AdisyonKuryeRaporDetayResult>>> GetAdisyonKuryeRaporDetay(int adisyonId, int adisyonTipi)
         {
-            var result = await IslemYap(() => _u.AdisyonServis.GetAdisyonKuryeRaporDetay(adisyonId, adisyonTipi));
-
-            return result;
+            return await IslemYap(() => _u.AdisyonServis.GetAdisyonKuryeRaporDetay(adisyonId, adisyonTipi));
         }
 
         [HttpGet("GetAdisyonIkramRaporu")]
         public async Task<IslemSonucu<List<AdisyonIkramReporResult>>> GetAdisyonIkramRaporu(DateTime ilkTarih, DateTime sonTarih)
         {
-            var result = await IslemYap(() => _u.AdisyonServis.GetAdisyonIkramRaporu(ilkTarih, sonTarih));
-
-            return result;
+            return await IslemYap(() => _u.AdisyonServis.GetAdisyonIkramRaporu(ilkTarih, sonTarih));
         }
 
         [HttpGet("GetGarsonSatisAdetleriRaporu")]
@@ -56,16 +50,12 @@ namespace TallaTia.Controllers
         {
             // stokGrupNos, kasiyerNos and depoIds are single query strings holding several ids,
             // and they are passed on without any change here.
-            var result = await IslemYap(() => _u.AdisyonServis.GetGarsonSatisAdetleriRaporu(ilkTarih, sonTarih, islemTipi, stokGrupNos, kasiyerNos, depoIds));
-
-            return result;
+            return await IslemYap(() => _u.AdisyonServis.GetGarsonSatisAdetleriRaporu(ilkTarih, sonTarih, islemTipi, stokGrupNos, kasiyerNos, depoIds));
         }
         [HttpGet("GetRestowayGunSonuRaporu")]
         public async Task<IslemSonucu<List<RestowayGunSonuRaporResult>>> GetRestowayGunSonuRaporu(DateTime ilkTarih, DateTime sonTarih, int kasaNo)
         {
-            var result = await IslemYap(() => _u.AdisyonServis.GetRestowayGunSonuRaporu(ilkTarih, sonTarih, kasaNo));
-
-            return result;
+            return await IslemYap(() => _u.AdisyonServis.GetRestowayGunSonuRaporu(ilkTarih, sonTarih, kasaNo));
         }
 
         /// <summary>
@@ -75,18 +65,14 @@ namespace TallaTia.Controllers
         [HttpPost("GetFaturaVadeRaporu")]
         public async Task<IslemSonucu<List<GetFaturaVadeRaporResult>>> GetFaturaVadeRaporu([FromBody] FaturaVadeRaporRequest faturaVadeRaporRequest)
         {
-            var result = await IslemYap(() => _u.AdisyonServis.GetFaturaVadeRaporu(faturaVadeRaporRequest));
-
-            return result;
+            return await IslemYap(() => _u.AdisyonServis.GetFaturaVadeRaporu(faturaVadeRaporRequest));
         }
 
         [HttpGet("GetMasrafMerkeziList")]
         public async Task<IslemSonucu<List<GetMasrafMerkezResult>>> GetMasrafMerkeziList()
         {
             // The action name says List but it calls GetMasrafMerkezRaporu.
-            var result = await IslemYap(() => _u.AdisyonServis.GetMasrafMerkezRaporu());
-
-            return result;
+            return await IslemYap(() => _u.AdisyonServis.GetMasrafMerkezRaporu());
         }
     }
 }

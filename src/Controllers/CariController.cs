@@ -26,41 +26,31 @@ namespace TallaTia.Controllers
         [HttpGet("GetCariList")]
         public async Task<IslemSonucu<List<Cari>>> GetCariList(string searchString = "", int? grupId = 0)
         {
-            var result = await IslemYap(() => _u.CariServis.GetCariList(searchString, grupId));
-
-            return result;
+            return await IslemYap(() => _u.CariServis.GetCariList(searchString, grupId));
         }
 
         [HttpGet("GetCariHesapEkstresi")]
         public async Task<IslemSonucu<List<CariHesapRow>>> GetCariHesapEkstresi(int cariID, DateTime ilkTarih, DateTime sonTarih, int vadeOrtTip)
         {
-            var result = await IslemYap(() => _u.CariServis.GetCariHesapEkstresi(cariID, ilkTarih, sonTarih, vadeOrtTip));
-
-            return result;
+            return await IslemYap(() => _u.CariServis.GetCariHesapEkstresi(cariID, ilkTarih, sonTarih, vadeOrtTip));
         }
 
         [HttpGet("GetCariBorcAlacakRaporu")]
         public async Task<IslemSonucu<List<CariBorcAlacakRow>>> GetCariBorcAlacakRaporu(int userID)
         {
-            var result = await IslemYap(() => _u.CariServis.GetCariBorcAlacakRaporu(userID));
-
-            return result;
+            return await IslemYap(() => _u.CariServis.GetCariBorcAlacakRaporu(userID));
         }
 
         [HttpGet("GetCariKrediRiskLimitiRaporu")]
         public async Task<IslemSonucu<List<CariKrediRrow>>> GetCariKrediRiskLimitiRaporu(int userID)
         {
-            var result = await IslemYap(() => _u.CariServis.GetCariKrediRiskLimitiRaporu(userID));
-
-            return result;
+            return await IslemYap(() => _u.CariServis.GetCariKrediRiskLimitiRaporu(userID));
         }
 
         [HttpGet("GetCariGrupList")]
         public async Task<IslemSonucu<List<CariGrup>>> GetCariGrupList(string grupAdi = "")
         {
-            var result = await IslemYap(() => _u.CariServis.GetCariGrupList(grupAdi));
-
-            return result;
+            return await IslemYap(() => _u.CariServis.GetCariGrupList(grupAdi));
         }
 
     }

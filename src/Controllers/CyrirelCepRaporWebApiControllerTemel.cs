@@ -18,14 +18,12 @@ namespace TallaTia.Controllers
 
         protected async Task<IslemSonucu<T>> IslemYap<T>(Func<Task<T>> func)
         {
-            var sonuc =await _u.IslemServis.IslemYap<T>(func);
-            return sonuc;
+            return await _u.IslemServis.IslemYap<T>(func);
         }
 
         protected async Task<IslemSonucu> IslemYap(Func<Task> func)
         {
-            var sonuc = await _u.IslemServis.IslemYap(func);
-            return sonuc;
+            return await _u.IslemServis.IslemYap(func);
         }
 
         protected IslemSonucu<T> IslemYap<T>(Func<T> func)

@@ -22,57 +22,49 @@ namespace TallaTia.Controllers
         [HttpGet("GetKasaRaporu")]
         public async Task<IslemSonucu<KasaHareketRaporu>> GetKasaRaporu(DateTime ilkTarih, DateTime sonTarih, bool isPos)
         {
-            var ret = await IslemYap<KasaHareketRaporu>(() => _u.FinansServis.GetKasaRaporu(ilkTarih, sonTarih, isPos));
-            return ret;
+            return await IslemYap<KasaHareketRaporu>(() => _u.FinansServis.GetKasaRaporu(ilkTarih, sonTarih, isPos));
         }
 
         [HttpGet("GetBankaRaporu")]
         public async Task<IslemSonucu<BankaHareketRaporu>> GetBankaRaporu(DateTime ilkTarih, DateTime sonTarih)
         {
-            var ret = await IslemYap<BankaHareketRaporu>(() => _u.FinansServis.GetBankaRaporu(ilkTarih, sonTarih));
-            return ret;
+            return await IslemYap<BankaHareketRaporu>(() => _u.FinansServis.GetBankaRaporu(ilkTarih, sonTarih));
         }
 
         [HttpGet("GetKrediKartRaporu")]
         public async Task<IslemSonucu<KrediKartRaporu>> GetKrediKartRaporu()
         {
-            var ret = await IslemYap<KrediKartRaporu>(() => _u.FinansServis.GetKrediKartRaporu());
-            return ret;
+            return await IslemYap<KrediKartRaporu>(() => _u.FinansServis.GetKrediKartRaporu());
         }
 
         [HttpGet("GetCekRaporu")]
         public async Task<IslemSonucu<CekRaporu>> GetCekRaporu(DateTime ilkTarih, DateTime sonTarih, bool isBelgeTarih, int userID)
         {
-            var ret = await IslemYap<CekRaporu>(() => _u.FinansServis.GetCekRaporu(ilkTarih, sonTarih, isBelgeTarih, userID));
-            return ret;
+            return await IslemYap<CekRaporu>(() => _u.FinansServis.GetCekRaporu(ilkTarih, sonTarih, isBelgeTarih, userID));
         }
 
         [HttpGet("GetCekAyRaporu")]
         public async Task<IslemSonucu<CekAyRaporu>> GetCekAyRaporu(int userID)
         {
-            var ret = await IslemYap<CekAyRaporu>(() => _u.FinansServis.GetCekAyRaporu(userID));
-            return ret;
+            return await IslemYap<CekAyRaporu>(() => _u.FinansServis.GetCekAyRaporu(userID));
         }
 
         [HttpGet("GetMasrafRaporu")]
         public async Task<IslemSonucu<MasrafRaporu>> GetMasrafRaporu(DateTime ilkTarih, DateTime sonTarih)
         {
-            var ret = await IslemYap<MasrafRaporu>(() => _u.FinansServis.GetMasrafRaporu(ilkTarih, sonTarih));
-            return ret;
+            return await IslemYap<MasrafRaporu>(() => _u.FinansServis.GetMasrafRaporu(ilkTarih, sonTarih));
         }
 
         [HttpGet("GetFirmaRaporu")]
         public async Task<IslemSonucu<FirmaRaporu>> GetFirmaRaporu()
         {
-            var ret = await IslemYap<FirmaRaporu>(() => _u.FinansServis.GetFirmaRaporu());
-            return ret;
+            return await IslemYap<FirmaRaporu>(() => _u.FinansServis.GetFirmaRaporu());
         }
 
         [HttpGet("GetFirmaKarZararSonMaliyetRaporu")]
         public async Task<IslemSonucu<FirmaKarZararMaliyetRaporu>> GetFirmaKarZararSonMaliyetRaporu()
         {
-            var ret = await IslemYap<FirmaKarZararMaliyetRaporu>(() => _u.FinansServis.GetFirmaKarZararSonMaliyetRaporu());
-            return ret;
+            return await IslemYap<FirmaKarZararMaliyetRaporu>(() => _u.FinansServis.GetFirmaKarZararSonMaliyetRaporu());
         }
     }
 }

@@ -20,57 +20,49 @@ namespace TallaTia.Controllers
         [HttpGet("GetDepoList")]
         public async Task<IslemSonucu<List<Depo>>> GetDepoList(int userID, bool? isRapor)
         {
-            var ret = await IslemYap<List<Depo>>(() => _u.GenelServis.GetDepoList(userID, isRapor));
-            return ret;
+            return await IslemYap<List<Depo>>(() => _u.GenelServis.GetDepoList(userID, isRapor));
         }
 
         [HttpPost("DepoGuncelle")]
         public async Task<IslemSonucu> DepoGuncelle(int depoid, string latitude, string longitude)
         {
-            var ret = await IslemYap(() => _u.GenelServis.DepoGuncelle(depoid, latitude, longitude));
-            return ret;
+            return await IslemYap(() => _u.GenelServis.DepoGuncelle(depoid, latitude, longitude));
         }
 
         [HttpGet("GetFiyatTipList")]
         public async Task<IslemSonucu<FiyatTipleri>> GetFiyatTipList(string alisSatis, string gecerliFiyat)
         {
-            var ret = await IslemYap<FiyatTipleri>(() => _u.GenelServis.GetFiyatTipList(alisSatis, gecerliFiyat));
-            return ret;
+            return await IslemYap<FiyatTipleri>(() => _u.GenelServis.GetFiyatTipList(alisSatis, gecerliFiyat));
         }
 
         [HttpGet("YetkiKontrol")]
         public async Task<IslemSonucu<Yetki>> YetkiKontrol(string formAdi)
         {
-            var ret = await IslemYap<Yetki>(() => _u.GenelServis.YetkiKontrol(formAdi));
-            return ret;
+            return await IslemYap<Yetki>(() => _u.GenelServis.YetkiKontrol(formAdi));
         }
 
         [HttpGet("GetUserList")]
         public async Task<IslemSonucu<List<User>>> GetUserList()
         {
-            var ret = await IslemYap<List<User>>(() => _u.GenelServis.GetUserList());
-            return ret;
+            return await IslemYap<List<User>>(() => _u.GenelServis.GetUserList());
         }
 
         [HttpGet("GetKasiyerList")]
         public async Task<IslemSonucu<List<Kasiyer>>> GetKasiyerList()
         {
-            var ret = await IslemYap<List<Kasiyer>>(() => _u.GenelServis.GetKasiyerList());
-            return ret;
+            return await IslemYap<List<Kasiyer>>(() => _u.GenelServis.GetKasiyerList());
         }
 
         [HttpGet("GetKasaList")]
         public async Task<IslemSonucu<List<Kasa>>> GetKasaList()
         {
-            var ret = await IslemYap<List<Kasa>>(() => _u.GenelServis.GetKasaList());
-            return ret;
+            return await IslemYap<List<Kasa>>(() => _u.GenelServis.GetKasaList());
         }
 
         [HttpGet("SettingsList")]
         public async Task<IslemSonucu<List<SettingsResponse>>> SettingsList(int recordcount, int id, string name)
         {
-            var ret = await IslemYap<List<SettingsResponse>>(() => _u.GenelServis.SettingsList(recordcount, id, name));
-            return ret;
+            return await IslemYap<List<SettingsResponse>>(() => _u.GenelServis.SettingsList(recordcount, id, name));
         }
 
         [AllowAnonymous]

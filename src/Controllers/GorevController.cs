@@ -21,71 +21,61 @@ namespace TallaTia.Controllers
         [HttpGet("GetGorevList")]
         public async Task<IslemSonucu<List<GorevListItem>>> GetGorevList(int? Durum, int? Id, int? DepoId, string QrCode)
         {
-            var ret = await IslemYap<List<GorevListItem>>(() => _u.GorevServis.GetGorevList(Durum, Id, DepoId, QrCode));
-            return ret;
+            return await IslemYap<List<GorevListItem>>(() => _u.GorevServis.GetGorevList(Durum, Id, DepoId, QrCode));
         }
 
         [HttpGet("GetGorevTodoList")]
         public async Task<IslemSonucu<List<GorevTodoListItem>>> GetGorevTodoList(int? Id)
         {
-            var ret = await IslemYap<List<GorevTodoListItem>>(() => _u.GorevServis.GetGorevTodoList(Id));
-            return ret;
+            return await IslemYap<List<GorevTodoListItem>>(() => _u.GorevServis.GetGorevTodoList(Id));
         }
 
         [HttpPost("GorevAciklamaUpdate")]
         public async Task<IslemSonucu> GorevAciklamaUpdate(int Id, string Aciklama)
         {
-            var ret = await IslemYap(() => _u.GorevServis.GorevAciklamaUpdate(Id, Aciklama));
-            return ret;
+            return await IslemYap(() => _u.GorevServis.GorevAciklamaUpdate(Id, Aciklama));
         }
 
         [HttpPost("GoreveBasla")]
         public async Task<IslemSonucu> GoreveBasla(int Id)
         {
-            var ret = await IslemYap(() => _u.GorevServis.GoreveBasla(Id));
-            return ret;
+            return await IslemYap(() => _u.GorevServis.GoreveBasla(Id));
         }
 
         [HttpPost("GoreviBitir")]
         public async Task<IslemSonucu> GoreviBitir(int Id, int Durum, string Aciklama)
         {
-            var ret = await IslemYap(() => _u.GorevServis.GoreviBitir(Id, Durum, Aciklama));
-            return ret;
+            return await IslemYap(() => _u.GorevServis.GoreviBitir(Id, Durum, Aciklama));
         }
 
         [HttpPost("TodoGoreveBasla")]
         public async Task<IslemSonucu> TodoGoreveBasla(int Id, DateTime BaslangicDateTime)
         {
-            var ret = await IslemYap(() => _u.GorevServis.TodoGoreveBasla(Id, BaslangicDateTime));
-            return ret;
+            return await IslemYap(() => _u.GorevServis.TodoGoreveBasla(Id, BaslangicDateTime));
         }
 
         [HttpPost("TodoGoreviBitir")]
         public async Task<IslemSonucu> TodoGoreviBitir(int Id, DateTime BitisDateTime, string Aciklama)
         {
-            var ret = await IslemYap(() => _u.GorevServis.TodoGoreviBitir(Id, BitisDateTime, Aciklama));
-            return ret;
+            return await IslemYap(() => _u.GorevServis.TodoGoreviBitir(Id, BitisDateTime, Aciklama));
         }
 
         [HttpPost("GorevYonetimUpdate")]
         public async Task<IslemSonucu> GorevYonetimUpdate(GorevYonetim param)
         {
-            var ret = await IslemYap(() => _u.GorevServis.GorevYonetimUpdate(param));
-            return ret;
+            return await IslemYap(() => _u.GorevServis.GorevYonetimUpdate(param));
         }
 
         [HttpGet("GetDagilimOnayList")]
         public async Task<IslemSonucu<List<DagilimListItem>>> GetDagilimOnayList()
         {
-            var ret = await IslemYap<List<DagilimListItem>>(() => _u.GorevServis.GetDagilimOnayList());
-            return ret;
+            return await IslemYap<List<DagilimListItem>>(() => _u.GorevServis.GetDagilimOnayList());
         }
 
         [HttpPost("DagilimOnayKayit")]
         public async Task<IslemSonucu> DagilimOnayKayit(List<DagilimListItem> items)
         {
-            var ret = await IslemYap(() => _u.GorevServis.DagilimOnayKayit(items));
-            return ret;
+            return await IslemYap(() => _u.GorevServis.DagilimOnayKayit(items));
         }
     }
 }

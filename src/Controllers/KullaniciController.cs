@@ -21,16 +21,14 @@ namespace TallaTia.Controllers
         [HttpGet("GetKullaniciLogRaporu")]
         public async Task<IslemSonucu<KullaniciLogRaporu>> GetKullaniciLogRaporu(DateTime tarih, int userID)
         {
-            var sonuc = await this.IslemYap(() => _u.KullaniciServis.GetKullaniciLogRaporu(tarih, userID));
-            return sonuc;
+            return await this.IslemYap(() => _u.KullaniciServis.GetKullaniciLogRaporu(tarih, userID));
         }
 
         [HttpPost("UpdateDevice")]
 
         public async Task<IslemSonucu> UpdateDevice([FromBody] UpdateDevice device)
         {
-            var sonuc = await IslemYap(() => _u.KullaniciServis.UpdateDevice(device));
-            return sonuc;
+            return await IslemYap(() => _u.KullaniciServis.UpdateDevice(device));
         }
     }
 }

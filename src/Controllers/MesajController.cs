@@ -22,8 +22,7 @@ namespace TallaTia.Controllers
         // Mesaj gönder
         public async Task<IslemSonucu> SendNotification(SendNotificationRequest req)
         {
-            var sonuc = await IslemYap(() => _u.MesajServis.SendNotification(req));
-            return sonuc;
+            return await IslemYap(() => _u.MesajServis.SendNotification(req));
         }
     }
 }

@@ -24,8 +24,7 @@ namespace TallaTia.Controllers
         // New Mesaj gönder
         public async Task<IslemSonucu> SendNotification(MesajRow dataModel,string clientToken)
         {
-            var sonuc =  await _u.NotificationService.SendNotification(dataModel, clientToken);
-            return sonuc;
+            return await _u.NotificationService.SendNotification(dataModel, clientToken);
         }
     }
 }

@@ -22,58 +22,50 @@ namespace TallaTia.Controllers
         [HttpGet("GetSubeList")]
         public async Task<IslemSonucu<List<Sube>>> GetSubeList()
         {
-            var sonuc = await IslemYap<List<Sube>>(() => _u.PosServis.GetSubeList());
-            return sonuc;
+            return await IslemYap<List<Sube>>(() => _u.PosServis.GetSubeList());
         }
 
 
         [HttpGet("GetPosSubeKasaRaporu")]
         public async Task<IslemSonucu<PosSubeKasaRaporuResult>> GetPosSubeKasaRaporu(DateTime ilkTarih, DateTime sonTarih, string ilkSaat, string sonSaat, bool isVardiya, int isDetay)
         {
-            var sonuc = await IslemYap(() => _u.PosServis.GetPosSubeKasaRaporu(ilkTarih, sonTarih, ilkSaat, sonSaat, isVardiya, isDetay));
-            return sonuc;
+            return await IslemYap(() => _u.PosServis.GetPosSubeKasaRaporu(ilkTarih, sonTarih, ilkSaat, sonSaat, isVardiya, isDetay));
         }
 
         [HttpGet("GetOdemeTipRaporu")]
         public async Task<IslemSonucu<PosOdemeTipRaporuResult>> GetOdemeTipRaporu(DateTime ilkTarih, DateTime sonTarih, string ilkSaat, string sonSaat, bool isVardiya)
         {
-            var sonuc = await IslemYap(() => _u.PosServis.GetOdemeTipRaporu(ilkTarih, sonTarih, ilkSaat, sonSaat, isVardiya));
-            return sonuc;
+            return await IslemYap(() => _u.PosServis.GetOdemeTipRaporu(ilkTarih, sonTarih, ilkSaat, sonSaat, isVardiya));
         }
 
         [HttpGet("GetPosMusteriSatislariRaporu")]
         public async Task<IslemSonucu<PosMusteriSatislariResult>> GetPosMusteriSatislariRaporu(DateTime ilkTarih, DateTime sonTarih, string ilkSaat, string sonSaat, bool isVardiya)
         {
-            var sonuc = await IslemYap(() => _u.PosServis.GetPosMusteriSatislariRaporu(ilkTarih, sonTarih, ilkSaat, sonSaat, isVardiya));
-            return sonuc;
+            return await IslemYap(() => _u.PosServis.GetPosMusteriSatislariRaporu(ilkTarih, sonTarih, ilkSaat, sonSaat, isVardiya));
         }
 
         [HttpGet("GetPosIptalFisleriRaporu")]
         public async Task<IslemSonucu<PosIptalFisleriResult>> GetPosIptalFisleriRaporu(DateTime ilkTarih, DateTime sonTarih, string ilkSaat, string sonSaat, bool isVardiya)
         {
-            var sonuc = await IslemYap(() => _u.PosServis.GetPosIptalFisleriRaporu(ilkTarih, sonTarih, ilkSaat, sonSaat, isVardiya));
-            return sonuc;
+            return await IslemYap(() => _u.PosServis.GetPosIptalFisleriRaporu(ilkTarih, sonTarih, ilkSaat, sonSaat, isVardiya));
         }
 
         [HttpGet("GetPosIndirimFisleriRaporu")]
         public async Task<IslemSonucu<PosIndirimFisleriResult>> GetPosIndirimFisleriRaporu(DateTime ilkTarih, DateTime sonTarih, string ilkSaat, string sonSaat, bool isVardiya)
         {
-            var sonuc = await IslemYap(() => _u.PosServis.GetPosIndirimFisleriRaporu(ilkTarih, sonTarih, ilkSaat, sonSaat, isVardiya));
-            return sonuc;
+            return await IslemYap(() => _u.PosServis.GetPosIndirimFisleriRaporu(ilkTarih, sonTarih, ilkSaat, sonSaat, isVardiya));
         }
 
         [HttpGet("GetPosSatisAdetleriRaporu")]
         public async Task<IslemSonucu<PosSatisAdetleriResult>> GetPosSatisAdetleriRaporu(DateTime ilkTarih, DateTime sonTarih, string ilkSaat, string sonSaat, bool isVardiya, string subeKodu, int siralama, int grupTipi, int altGrupTipi)
         {
-            var sonuc = await IslemYap(() => _u.PosServis.GetPosSatisAdetleriRaporu(ilkTarih, sonTarih, ilkSaat, sonSaat, isVardiya, subeKodu, siralama, grupTipi, altGrupTipi));
-            return sonuc;
+            return await IslemYap(() => _u.PosServis.GetPosSatisAdetleriRaporu(ilkTarih, sonTarih, ilkSaat, sonSaat, isVardiya, subeKodu, siralama, grupTipi, altGrupTipi));
         }
 
         [HttpGet("GetPosXZLog")]
         public async Task<IslemSonucu<List<PosSubeKasaRaporuResult.PosXZLogResult>>> GetPosXZLog()
         {
-            var sonuc = await IslemYap(() => _u.PosServis.GetPosXZLog());
-            return sonuc;
+            return await IslemYap(() => _u.PosServis.GetPosXZLog());
         }
     }
 }

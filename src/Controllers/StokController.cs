@@ -21,51 +21,44 @@ namespace TallaTia.Controllers
         [HttpGet("GetStokList")]
         public async Task<IslemSonucu<List<Stok>>> GetStokList(int grupTipi=0)
         {
-            var sonuc = await IslemYap<List<Stok>>(() => _u.StokServis.GetStokList(grupTipi,0));
-            return sonuc;
+            return await IslemYap<List<Stok>>(() => _u.StokServis.GetStokList(grupTipi,0));
         }
 
         [HttpGet("GetStokBilgiRaporu")]
         public async Task<IslemSonucu<StokBilgiRaporu>> GetStokBilgiRaporu(string kod, int userID)
         {
-            var sonuc = await IslemYap(() => _u.StokServis.GetStokBilgiRaporu(kod, userID));
-            return sonuc;
+            return await IslemYap(() => _u.StokServis.GetStokBilgiRaporu(kod, userID));
         }
 
         [HttpGet("GetStokHareketRaporu")]
         public async Task<IslemSonucu<StokHareketRaporu>> GetStokHareketRaporu(int stokID)
         {
-            var sonuc = await IslemYap(() => _u.StokServis.GetStokHareketRaporu(stokID));
-            return sonuc;
+            return await IslemYap(() => _u.StokServis.GetStokHareketRaporu(stokID));
         }
 
         [HttpGet("GetStokEnvanterRaporu")]
         public async Task<IslemSonucu<StokEnvanterRaporu>> GetStokEnvanterRaporu(DateTime tarih, int fiyatTipID, int userID, int grupTipi, int? depoID)
         {
-            var sonuc = await IslemYap(() => _u.StokServis.GetStokEnvanterRaporu(tarih, fiyatTipID, userID, grupTipi, depoID));
-            return sonuc;
+            return await IslemYap(() => _u.StokServis.GetStokEnvanterRaporu(tarih, fiyatTipID, userID, grupTipi, depoID));
         }
 
 
         [HttpGet("GetSatisAdetleriRaporu")]
         public async Task<IslemSonucu<SatisAdetleriRaporu>> GetSatisAdetleriRaporu(DateTime ilkTarih, DateTime sonTarih, int grupTipi, int userID)
         {
-            var sonuc = await IslemYap(() => _u.StokServis.GetSatisAdetleriRaporu(ilkTarih, sonTarih, grupTipi, userID));
-            return sonuc;
+            return await IslemYap(() => _u.StokServis.GetSatisAdetleriRaporu(ilkTarih, sonTarih, grupTipi, userID));
         }
 
         [HttpGet("GetStokFiyatDegisimRaporu")]
         public async Task<IslemSonucu<StokFiyatDegisimRaporu>> GetStokFiyatDegisimRaporu(DateTime ilkTarih, DateTime sonTarih, int fiyatTipID, int userID)
         {
-            var sonuc = await IslemYap(() => _u.StokServis.GetStokFiyatDegisimRaporu(ilkTarih, sonTarih, fiyatTipID, userID));
-            return sonuc;
+            return await IslemYap(() => _u.StokServis.GetStokFiyatDegisimRaporu(ilkTarih, sonTarih, fiyatTipID, userID));
         }
 
         [HttpGet("GetStokGrupList")]
         public async Task<IslemSonucu<List<StokGrup>>> GetStokGrupList()
         {
-            var sonuc = await IslemYap<List<StokGrup>>(() => _u.StokServis.GetStokGrupList());
-            return sonuc;
+            return await IslemYap<List<StokGrup>>(() => _u.StokServis.GetStokGrupList());
         }
     }
 }

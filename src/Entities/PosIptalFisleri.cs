@@ -28,12 +28,10 @@ namespace TallaTia.Entities
         public List<IptalSube> IptalSubeler { get; set; }
 
         /// <summary>
-        /// carpan is never applied, so totals keep the sign the rows already have.
+        /// No sign is applied, so totals keep the sign the rows already have.
         /// </summary>
         public void AddFis(FIS fis)
         {
-            int carpan = 1; // +1 olsa da aynı -1 olsa da aynı
-
             IptalFis mfis = new IptalFis();
             mfis.BELGETIPI = fis.BELGETIPI;
             mfis.BELGENO = fis.BELGENO;

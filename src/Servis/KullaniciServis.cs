@@ -86,16 +86,12 @@ namespace TallaTia.Servis
             // rows, then log rows; the reads below depend on that order.
             using var db = await conn.QueryMultipleAsync("SP_MOBILE_LOG_REPORT", param, commandTimeout: 600, commandType: CommandType.StoredProcedure);
 
-            var totalRows = db.Read<KullaniciTotalRow>().ToList();
-            var formRows = db.Read<KullaniciFormRow>().ToList();
-            var logRows = db.Read<KullaniciLogRow>().ToList();
-
-            KullaniciLogRaporu rapor = new KullaniciLogRaporu();
-
-            rapor.TotalRows = totalRows;
-            rapor.FormRows = formRows;
-            rapor.LogRows = logRows;
-            return rapor;
+            return new KullaniciLogRaporu
+            {
+                TotalRows = db.Read<KullaniciTotalRow>().ToList(),
+                FormRows = db.Read<KullaniciFormRow>().ToList(),
+                LogRows = db.Read<KullaniciLogRow>().ToList()
+            };
         }
 
         /// <summary>
