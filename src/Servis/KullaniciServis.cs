@@ -19,8 +19,6 @@ namespace TallaTia.Servis
     /// </summary>
     public class KullaniciServis : ServisTemel
     {
-        private readonly JwtSecenekleri _jwtSecenekleri;
-
         IConfiguration _config;
         public KullaniciServis(UnitOfWork u, IConfiguration config, IDbConnection connection, JwtSecenekleri jwtSecenekleri) : base(u, config, connection)
         {
