@@ -74,14 +74,14 @@ namespace TallaTia.Entities
             // in sign.
             foreach (var odeme in fis.ODEMEROWS)
             {
-                OdemeTipi model2 = new OdemeTipi();
+                OdemeTipi odemeTipi = new OdemeTipi();
                 // KREDINO 0 defaults to "NAKİT"; a matching payment type overrides either default.
-                model2.TipAdi = odeme.KREDINO == 0 ? "NAKİT" : "BİLİNMMİYOR";
-                model2.Tutar = odeme.TUTAR;
+                odemeTipi.TipAdi = odeme.KREDINO == 0 ? "NAKİT" : "BİLİNMMİYOR";
+                odemeTipi.Tutar = odeme.TUTAR;
                 var odtip = ODEMETIPLERI.Where(m => m.KREDINO == odeme.KREDINO).FirstOrDefault();
                 if (odtip != null)
-                    model2.TipAdi = odtip.ACIKLAMA;
-                mfis.Odeme.Add(model2);
+                    odemeTipi.TipAdi = odtip.ACIKLAMA;
+                mfis.Odeme.Add(odemeTipi);
             }
             // Line amounts are also left unsigned; zero-quantity lines are skipped.
             foreach (var row in fis.SATISROWS)

@@ -126,16 +126,16 @@ namespace TallaTia.Entities
                     // URUNSAYISI stays 0.
                     if (satisRow != null)
                     {
-                        GrupRow row2 = this.GrupRows.Where(m => m.GRUPTIPID == satisRow.GRUPTIPID && m.ALTGRUPTIPID == satisRow.ALTGRUPTIPID).FirstOrDefault();
-                        if (row2 == null)
+                        GrupRow grupRow = this.GrupRows.Where(m => m.GRUPTIPID == satisRow.GRUPTIPID && m.ALTGRUPTIPID == satisRow.ALTGRUPTIPID).FirstOrDefault();
+                        if (grupRow == null)
                         {
-                            row2 = new GrupRow() { GRUPTIPID = satisRow.GRUPTIPID, GRUPTIPI = satisRow.GRUPTIPI, ALTGRUPTIPID = satisRow.ALTGRUPTIPID, ALTGRUPTIPI = satisRow.ALTGRUPTIPI, MIKTAR = (carpan * row.MIKTAR), TUTAR = (carpan * row.TUTAR), URUNSAYISI = 0 };
-                            this.GrupRows.Add(row2);
+                            grupRow = new GrupRow() { GRUPTIPID = satisRow.GRUPTIPID, GRUPTIPI = satisRow.GRUPTIPI, ALTGRUPTIPID = satisRow.ALTGRUPTIPID, ALTGRUPTIPI = satisRow.ALTGRUPTIPI, MIKTAR = (carpan * row.MIKTAR), TUTAR = (carpan * row.TUTAR), URUNSAYISI = 0 };
+                            this.GrupRows.Add(grupRow);
                         }
                         else
                         {
-                            row2.MIKTAR += (carpan * row.MIKTAR);
-                            row2.TUTAR += (carpan * row.TUTAR);
+                            grupRow.MIKTAR += (carpan * row.MIKTAR);
+                            grupRow.TUTAR += (carpan * row.TUTAR);
                         }
                     }
                 }
